@@ -22,14 +22,14 @@ public class Lang : MonoBehaviour
         col = GetComponent<Collider2D>();
 
         setIcType();
-        saved_tmp = GameManager.en;
+        saved_tmp = GameManager.English;
     }
     
 
         // Update is called once per frame
     void Update()
     {
-        if (boolChanged(GameManager.en))
+        if (boolChanged(GameManager.English))
         {
             setIcType();
         }
@@ -49,13 +49,13 @@ public class Lang : MonoBehaviour
             {
                 play(pup);
 
-                if (GameManager.en)
+                if (GameManager.English)
                 {
-                    GameManager.en = false;
+                    GameManager.English = false;
                 }
                 else
                 {
-                    GameManager.en = true;
+                    GameManager.English = true;
                 }
                 GameManager.PrefSave = true;
             }
@@ -64,7 +64,7 @@ public class Lang : MonoBehaviour
 
     private void setIcType()
     {
-        if (GameManager.en)
+        if (GameManager.English)
         {
             setalpha(EnglishSprite, 1);
             setalpha(OtherLanguageSprite, 0);

@@ -50,11 +50,11 @@ public class SaveLoadRestart : MonoBehaviour
         PlayerPrefs.SetInt("ShipNum", GameManager.ShipNum);
 
         int eng = 0;
-        if (GameManager.en == true)
+        if (GameManager.English == true)
         {
             eng = 0;
         }
-        else if (GameManager.en == false)
+        else if (GameManager.English == false)
         {
             eng = 1;
         }
@@ -118,11 +118,11 @@ public class SaveLoadRestart : MonoBehaviour
 
         if (eng <= 0)
         {
-            GameManager.en = true;
+            GameManager.English = true;
         }
         else if (eng > 0)
         {
-            GameManager.en = false;
+            GameManager.English = false;
         }
     }
 

@@ -14,7 +14,7 @@ public class TabTextLang : MonoBehaviour
     void Update()
     {
 
-        if (boolChanged(GameManager.en))
+        if (boolChanged(GameManager.English))
         {
             setLangTxtType();
         }
@@ -23,7 +23,7 @@ public class TabTextLang : MonoBehaviour
 
     void setLangTxtType()
     {
-        if (GameManager.en)
+        if (GameManager.English)
         {
             setalpha(englishSprite, 1);
             setalpha(alternateSprite, 0);

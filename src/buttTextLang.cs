@@ -16,7 +16,7 @@ public class buttTextLang : MonoBehaviour {
     void Awake()
     {
         setLangTxtType();
-        saved_tmp = GameManager.en;
+        saved_tmp = GameManager.English;
 
     }
     
@@ -24,7 +24,7 @@ public class buttTextLang : MonoBehaviour {
 
     void Update()
     {
-        if (boolChanged(GameManager.en))
+        if (boolChanged(GameManager.English))
         {
             setLangTxtType();
         }
@@ -33,7 +33,7 @@ public class buttTextLang : MonoBehaviour {
 
     private void setLangTxtType()
     {
-        if (GameManager.en)
+        if (GameManager.English)
         {
             setalpha(TextEnglishSprite, 1);
             setalpha(PanelEnglishSprite, 1);
