@@ -153,7 +153,12 @@ public static class Scenes
         if (practice) make.Ships = vehicles; else make.Car = vehicles;
 
         var progress = Obj("Progress", 0, 330).AddComponent<Progress>();
-        for (int i = 0; i < 14; i++) progress.element[i] = Sprite("Bar" + (i + 1), -300 + 40 * i, 330).gameObject;
+        for (int i = 0; i < 14; i++)
+        {
+            progress.element[i] = Sprite("Bar" + (i + 1), -300 + 40 * i, 330).gameObject;
+            // The Learn bar counts ten levels, so its last four elements are not part of it.
+            progress.element[i].SetActive(practice || i < 10);
+        }
         var results = Obj("Results", 500, 280).AddComponent<ResPanelControl>();
         results.text1 = Label("Right", 500, 300, null, "0");
         results.text2 = Label("Errors", 500, 260, null, "0");
