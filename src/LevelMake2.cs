@@ -246,14 +246,6 @@ public class LevelMake2 : MonoBehaviour
 				State = 6;
 			}
 		}
-
-		if (!GameManager.CollidersEnabled)
-			return;
-
-		Check_Pushing (0);
-		Check_Pushing (1);
-		Check_Pushing (2);
-		Check_Pushing (3);
 	}
 
 	private bool CheckLevel2Finished()
