@@ -84,6 +84,8 @@ public class SaveLoadRestart : MonoBehaviour
         GameManager.Level2Array[8] = PlayerPrefs.GetInt("Level2ArrayJ");
 
         GameManager.Progress1 = PlayerPrefs.GetInt("Progress1");
+        GameManager.CarNum = PlayerPrefs.GetInt("CarNum");
+        GameManager.ShipNum = PlayerPrefs.GetInt("ShipNum");
 
         for(int i = 0; i < 9;i++)
         {

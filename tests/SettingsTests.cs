@@ -68,9 +68,10 @@ public class SettingsTests : GameTest
         Run("tap Back", "wait 1");
         Assert.Contains("SubLevel=2", SavedPrefs);
 
-        Launch(SavedPrefs);
+        Launch(SavedPrefs.Replace("CarNum=0", "CarNum=2"));
         Run("tap Learn", "wait 3.5");
         Assert.Equal("1x2=", Text("Expression"));
+        Assert.True(Obj("Car3") && !Obj("Car1"));
     }
 
     [Fact]
