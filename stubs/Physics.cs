@@ -70,7 +70,7 @@ namespace UnityEngine
         public static Vector2 gravity = new Vector2(0, -9.81f);
         const float Touch = 0.01f;
 
-        static IEnumerable<Collider2D> Colliders => Engine.objects.ToList()
+        static IEnumerable<Collider2D> Colliders => Engine.objects
             .SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.Live);
 
         // The collider that holds the point, the last made first.
@@ -95,6 +95,7 @@ namespace UnityEngine
         internal static void Step()
         {
             float dt = Engine.FrameTime;
+            var colliders = Colliders.ToList();
             foreach (var body in Engine.objects.ToList().SelectMany(o => o.components.OfType<Rigidbody2D>()).ToList())
             {
                 if (body.destroyed || !body.gameObject.activeInHierarchy) continue;
@@ -106,7 +107,7 @@ namespace UnityEngine
                     body.position += body.velocity * dt;
                     continue;
                 }
-                var others = Colliders.Where(c => c.gameObject != body.gameObject).ToList();
+                var others = colliders.Where(c => c.gameObject != body.gameObject).ToList();
                 var solids = others.Where(c => !c.isTrigger).ToList();
                 MoveAxis(body, own, solids, true, body.velocity.x * dt);
                 MoveAxis(body, own, solids, false, body.velocity.y * dt);
