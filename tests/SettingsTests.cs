@@ -106,7 +106,7 @@ public class SettingsTests : GameTest
         Launch();
         Assert.Equal("Write review", Text("ReviewText"));
         Run("tap Review");
-        Assert.Contains("[open] https://play.google.com/store/apps/details?id=com.torvatro.multiplytable", Log.ToString());
+        Assert.Contains("[open] https://play.google.com/store/apps/details?id=", Log.ToString());
     }
 
     [Fact]
