@@ -160,8 +160,8 @@ public static class Scenes
             progress.element[i].SetActive(practice || i < 10);
         }
         var results = Obj("Results", 500, 280).AddComponent<ResPanelControl>();
-        results.text1 = Label("Right", 500, 300, null, "0");
-        results.text2 = Label("Errors", 500, 260, null, "0");
+        results.text1 = Label("Right", 500, 300);
+        results.text2 = Label("Errors", 500, 260);
 
         var back = Sprite("Back", -580, 300);
         Box(back.gameObject, 80, 60);

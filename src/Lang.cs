@@ -11,7 +11,7 @@ public class Lang : MonoBehaviour
     private Collider2D col;
 
     public AudioClip pup;
-    private static bool saved_tmp;
+    private bool saved_tmp;
     public AudioSource efxSource;
 
     // Use this for initialization

@@ -26,8 +26,8 @@ public class ResPanelControl : MonoBehaviour
 	}
 
 	//Used to change text
-	private static int saved_tmp1 = 0;
-	private static int saved_tmp2 = 0;
+	private int saved_tmp1 = -1;
+	private int saved_tmp2 = -1;
 	// Update is called once per frame
 	void Update () 
 	{

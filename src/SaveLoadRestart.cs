@@ -95,7 +95,7 @@ public class SaveLoadRestart : MonoBehaviour
             }
         }
 
-        if (GameManager.Progress1 < 0 || GameManager.Progress1 > 9)
+        if (GameManager.Progress1 < 0 || GameManager.Progress1 > 10)
         {
             GameManager.Progress1 = 0;
         }

@@ -4,7 +4,7 @@ public class TabTextLang : MonoBehaviour
 {
     public SpriteRenderer englishSprite;
     public SpriteRenderer alternateSprite;
-    static bool saved_tmp;
+    bool saved_tmp;
 
     private void Awake()
     {

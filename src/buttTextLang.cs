@@ -9,7 +9,7 @@ public class buttTextLang : MonoBehaviour {
     public SpriteRenderer PanelEnglishSprite;
     public SpriteRenderer PanelOtherSprite;
 
-    private static bool saved_tmp;
+    private bool saved_tmp;
 
     // Use this for initialization
 

@@ -32,8 +32,8 @@ public class mQuit : MonoBehaviour
 
             if (hit.collider == col)
             {
-                Application.Quit();
                 play(quitSound);
+                Application.Quit();
             }
         }
         else if (Input.GetMouseButtonDown(0))

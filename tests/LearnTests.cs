@@ -15,6 +15,7 @@ public class LearnTests : GameTest
     {
         OpenLearn("Level1=3\nSubLevel=4\n");
         Assert.Equal("Level_1 (active)", Screens);
+        Assert.Equal(("0", "0"), (Text("Right"), Text("Errors")));
         Assert.Equal("3x4=", Text("Expression"));
         var answers = Enumerable.Range(1, 4).Select(i => Text("AnswerText" + i)).ToList();
         Assert.Equal(4, answers.Distinct().Count());
@@ -77,6 +78,10 @@ public class LearnTests : GameTest
         Assert.Equal("Level_1 (active), LevelOkAdditive", Screens);
         Run("wait 4", "tap OK", "wait 0.5");
         Assert.Equal("MainMenu (active)", Screens);
+
+        Launch(SavedPrefs);
+        Run("tap Learn", "wait 1");
+        Assert.True(Obj("Bar10"));
     }
 
     [Fact]

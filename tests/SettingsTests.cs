@@ -6,14 +6,26 @@ public class SettingsTests : GameTest
 {
     static AudioSource Music => Obj("Music").GetComponent<AudioSource>();
 
+    // A second object with this script in the open scene, showing sprites NAMEEn and NAMERu.
+    static void Second<T>(string name, System.Action<T, SpriteRenderer, SpriteRenderer> set) where T : MonoBehaviour, new()
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        set(go.AddComponent<T>(), new GameObject(name + "En").AddComponent<SpriteRenderer>(), new GameObject(name + "Ru").AddComponent<SpriteRenderer>());
+        go.SetActive(true);
+    }
+
     [Fact]
     public void LanguageSwitchIsShownSavedAndUsedByTheDialogs()
     {
         Launch("Level1=10\nSubLevel=10\n");
+        Second<Lang>("Flag2", (l, en, ru) => { l.EnglishSprite = en; l.OtherLanguageSprite = ru; l.gameObject.AddComponent<BoxCollider2D>(); });
+        Second<buttTextLang>("Captions2", (b, en, ru) => { b.TextEnglishSprite = b.PanelEnglishSprite = en; b.TextOtherSprite = b.PanelOtherSprite = ru; });
         Run("tap Language", "wait 0.1");
         Assert.False(GameManager.English);
-        Assert.True(Visible("LanguageRu") && !Visible("Language"));
+        Assert.True(Visible("LanguageRu") && !Visible("Language") && Visible("Flag2Ru") && !Visible("Flag2En"));
         Assert.True(Visible("CaptionsRu") && Visible("PanelRu") && !Visible("CaptionsEn") && !Visible("PanelEn"));
+        Assert.True(Visible("Captions2Ru") && !Visible("Captions2En"));
         Assert.Contains("English=1", SavedPrefs);
 
         Run("tap Info", "wait 1");
@@ -77,7 +89,7 @@ public class SettingsTests : GameTest
     [Fact]
     public void OutOfRangeSavedValuesComeBackAsDefaults()
     {
-        Launch("Level2ArrayC=2\nLevel2ArrayD=-1\nLevel2ArrayE=1\nProgress1=10\nLevel1=0\nLevel2=-3\nSubLevel=0\n");
+        Launch("Level2ArrayC=2\nLevel2ArrayD=-1\nLevel2ArrayE=1\nProgress1=11\nLevel1=0\nLevel2=-3\nSubLevel=0\n");
         Assert.Equal(new[] { 0, 0, 0, 0, 1, 0, 0, 0, 0 }, GameManager.Level2Array);
         Assert.Equal(0, GameManager.Progress1);
         Assert.Equal(1, GameManager.Level1);
