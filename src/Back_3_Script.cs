@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using AppodealAds.Unity.Api;
 
 public class Back_3_Script : MonoBehaviour
 {
@@ -20,17 +21,17 @@ public class Back_3_Script : MonoBehaviour
 
         col = GetComponent<Collider2D>();
 
-        AppodealAds.Unity.Api.Appodeal.show(8);
+        Appodeal.show(Appodeal.BANNER_BOTTOM);
 
     }
 
     public void SetDownState()
     {
-        AppodealAds.Unity.Api.Appodeal.hide(4);
+        Appodeal.hide(Appodeal.BANNER);
         SceneManager.LoadScene("MainMenu");
 
-        if (AppodealAds.Unity.Api.Appodeal.isLoaded(1)) {
-            AppodealAds.Unity.Api.Appodeal.show(1);
+        if (Appodeal.isLoaded(Appodeal.INTERSTITIAL)) {
+            Appodeal.show(Appodeal.INTERSTITIAL);
         }
     }
 
@@ -44,7 +45,7 @@ public class Back_3_Script : MonoBehaviour
     {
         bool found = false;
 
-        if (AppodealAds.Unity.Api.Appodeal.isLoaded(1)) {
+        if (Appodeal.isLoaded(Appodeal.INTERSTITIAL)) {
             AdArray[0] = 1;
             found = true;
         }
@@ -53,7 +54,7 @@ public class Back_3_Script : MonoBehaviour
             AdArray[0] = 0;
         }
 
-        if (AppodealAds.Unity.Api.Appodeal.isLoaded(2))
+        if (Appodeal.isLoaded(Appodeal.SKIPPABLE_VIDEO))
         {
             AdArray[1] = 1;
             found = true;
@@ -63,7 +64,7 @@ public class Back_3_Script : MonoBehaviour
             AdArray[1] = 0;
         }
 
-        if (AppodealAds.Unity.Api.Appodeal.isLoaded(128))
+        if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
         {
             AdArray[2] = 1;
             found = true;
@@ -73,7 +74,7 @@ public class Back_3_Script : MonoBehaviour
             AdArray[2] = 0;
         }
 
-        if (AppodealAds.Unity.Api.Appodeal.isLoaded(3))
+        if (Appodeal.isLoaded(Appodeal.INTERSTITIAL | Appodeal.SKIPPABLE_VIDEO))
         {
             AdArray[3] = 1;
             found = true;
@@ -83,7 +84,7 @@ public class Back_3_Script : MonoBehaviour
             AdArray[3] = 0;
         }
 
-        if (AppodealAds.Unity.Api.Appodeal.isLoaded(128))
+        if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
         {
             AdArray[4] = 1;
             found = true;
@@ -119,37 +120,36 @@ public class Back_3_Script : MonoBehaviour
         }
         while (!found && count < 8);
 
-        int i = j;
-        switch (i)
+        switch (j)
         {
             case 0:
-                if (AppodealAds.Unity.Api.Appodeal.isLoaded(1))
+                if (Appodeal.isLoaded(Appodeal.INTERSTITIAL))
                 {
-                    AppodealAds.Unity.Api.Appodeal.show(1);
+                    Appodeal.show(Appodeal.INTERSTITIAL);
                 }
                 break;
             case 1:
-                if (AppodealAds.Unity.Api.Appodeal.isLoaded(2))
+                if (Appodeal.isLoaded(Appodeal.SKIPPABLE_VIDEO))
                 {
-                    AppodealAds.Unity.Api.Appodeal.show(2);
+                    Appodeal.show(Appodeal.SKIPPABLE_VIDEO);
                 }
                 break;
             case 2:
-                if (AppodealAds.Unity.Api.Appodeal.isLoaded(128))
+                if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
                 {
-                    AppodealAds.Unity.Api.Appodeal.show(128);
+                    Appodeal.show(Appodeal.REWARDED_VIDEO);
                 }
                 break;
             case 3:
-                if (AppodealAds.Unity.Api.Appodeal.isLoaded(3))
+                if (Appodeal.isLoaded(Appodeal.INTERSTITIAL | Appodeal.SKIPPABLE_VIDEO))
                 {
-                    AppodealAds.Unity.Api.Appodeal.show(3);
+                    Appodeal.show(Appodeal.INTERSTITIAL | Appodeal.SKIPPABLE_VIDEO);
                 }
                 break;
             case 4:
-                if (AppodealAds.Unity.Api.Appodeal.isLoaded(128))
+                if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
                 {
-                    AppodealAds.Unity.Api.Appodeal.show(128);
+                    Appodeal.show(Appodeal.REWARDED_VIDEO);
                 }
                 break;
         }
