@@ -65,15 +65,13 @@ public class CarControl : MonoBehaviour {
 		case 0:
 			if (GameManager.speed != 0)
 			{
-				Vector3 k = gameObject.transform.localPosition;
 				// The car is pushed only while it is left of GameManager.StopXCoord, and past that
 				// point it coasts until the desk crosses 0.
-				if (k.x < GameManager.StopXCoord)
+				if (gameObject.transform.localPosition.x < GameManager.StopXCoord)
 					gameObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (force, 0));
 			}
 
-			Vector3 k0 = Desk.transform.localPosition;
-			if (k0.x > 0)
+			if (Desk.transform.localPosition.x > 0)
 			{
 				GameManager.speed = 0;
 				gameObject.GetComponent<Rigidbody2D> ().velocity = Vector2.zero;
@@ -85,13 +83,11 @@ public class CarControl : MonoBehaviour {
 		case 1:
 			if (GameManager.speed != 0)
 			{
-				Vector3 m = gameObject.transform.localPosition;
-				if (m.x < 1400)
+				if (gameObject.transform.localPosition.x < 1400)
 					gameObject.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (force, 0));
 			}
 			
-			Vector3 k1 = Desk.transform.localPosition;
-			if (k1.x > 1400)
+			if (Desk.transform.localPosition.x > 1400)
 			{
 				GameManager.speed = 0;
 				gameObject.GetComponent<Rigidbody2D> ().velocity = Vector2.zero;
