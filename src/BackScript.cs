@@ -77,9 +77,9 @@ public class BackScript : MonoBehaviour {
             return;
 
 		if (Input.GetMouseButtonUp (0)) {
-			Vector2 d = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
-			RaycastHit2D v = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (d), Vector2.zero);
-			if (v.collider == col) {
+			Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+			RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (mouse), Vector2.zero);
+			if (hit.collider == col) {
                 delayAndStart = GameManager.ButtonLightDelay;
                 play (pup);
                 // Zeroing speed stops CarControl from adding force while the scene is left.
@@ -94,9 +94,9 @@ public class BackScript : MonoBehaviour {
             }
 		} else
 		if (Input.GetMouseButtonDown (0)) {
-			Vector2 c = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
-			RaycastHit2D g = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (c), Vector2.zero);
-			if (g.collider == col) {
+			Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+			RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (mouse), Vector2.zero);
+			if (hit.collider == col) {
 				setalpha (ButtonSprite, 0);
 				setalpha (HighlightSprite, 1);
 			}
@@ -123,44 +123,44 @@ public class BackScript : MonoBehaviour {
     /// </summary>
     private bool checkAd()
     {
-        bool k = false;
+        bool found = false;
         
         if (Appodeal.isLoaded(Appodeal.INTERSTITIAL))
         {
             AdArray[0] = 1;
-            k = true;
+            found = true;
         }
         else
             AdArray[0] = 0;
         if (Appodeal.isLoaded(Appodeal.SKIPPABLE_VIDEO))
         {
             AdArray[1] = 1;
-            k = true;
+            found = true;
         }
         else
             AdArray[1] = 0;
         if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
         {
             AdArray[2] = 1;
-            k = true;
+            found = true;
         }
         else
             AdArray[2] = 0;
         if (Appodeal.isLoaded(Appodeal.INTERSTITIAL | Appodeal.SKIPPABLE_VIDEO))
         {
             AdArray[3] = 1;
-            k = true;
+            found = true;
         }
         else
             AdArray[3] = 0;
         if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
         {
             AdArray[4] = 1;
-            k = true;
+            found = true;
         }
         else
             AdArray[4] = 0;
         
-        return k;
+        return found;
     }
 }

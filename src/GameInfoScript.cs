@@ -63,17 +63,17 @@ public class GameInfoScript : MonoBehaviour {
 			}
 
 		if (Input.GetMouseButtonUp (0)) {
-				Vector2 e = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+				Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 				// A ray with zero direction returns the collider under the tap point, if any.
-				RaycastHit2D c = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (e), Vector2.zero);
-				if (c.collider == col) {
+				RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (mouse), Vector2.zero);
+				if (hit.collider == col) {
                     pushed = true;
 				}
 		} else
 		if (Input.GetMouseButtonDown (0)) {
-			Vector2 d = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
-			RaycastHit2D v = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (d), Vector2.zero);
-			if (v.collider == col) {
+			Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+			RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (mouse), Vector2.zero);
+			if (hit.collider == col) {
 				play (pup);
 				OkAnim.Play ("a_ok");
 			}

@@ -123,18 +123,18 @@ public class LevelFinishedScript : MonoBehaviour
 
             if (Input.GetMouseButtonUp(0))
             {
-                Vector2 d = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-                RaycastHit2D v = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(d), Vector2.zero);
-                if (v.collider == col)
+                Vector2 mouse = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+                RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(mouse), Vector2.zero);
+                if (hit.collider == col)
                 {
                     pushed = true;
                 }
             }
             else if (Input.GetMouseButtonDown(0))
             {
-                Vector2 c = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-                RaycastHit2D m = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(c), Vector2.zero);
-                if (m.collider == col)
+                Vector2 mouse = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+                RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(mouse), Vector2.zero);
+                if (hit.collider == col)
                 {
                     play(pup);
                     OkAnim.Play("a_ok");

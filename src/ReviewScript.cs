@@ -36,16 +36,16 @@ public class ReviewScript : MonoBehaviour
 		void Update ()
 		{
 			if (Input.GetMouseButtonUp (0)) {
-				Vector2 d = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
-				RaycastHit2D v = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (d), Vector2.zero);
-				if (v.collider == col) {
+				Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+				RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (mouse), Vector2.zero);
+				if (hit.collider == col) {
 					Application.OpenURL("https://play.google.com/store/apps/details?id=com.torvatro.multiplytable");
                 }
 			} else
 			if (Input.GetMouseButtonDown (0)) {
-				Vector2 c = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
-				RaycastHit2D m = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (c), Vector2.zero);
-				if (m.collider == col) {
+				Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+				RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (mouse), Vector2.zero);
+				if (hit.collider == col) {
 					play (pup);
 					OkAnim.Play ("litt_ok");
 				}

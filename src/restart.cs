@@ -45,9 +45,9 @@ public class restart : MonoBehaviour
 		void Update ()
 		{
 			if (Input.GetMouseButtonUp (0)) {
-				Vector2 d = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
-				RaycastHit2D v = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (d), Vector2.zero);
-				if (v.collider == col) {
+				Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+				RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (mouse), Vector2.zero);
+				if (hit.collider == col) {
 					GameManager.BonusGameEn = 0;
 					GameManager.Level1 = 1;
 					GameManager.SubLevel = 1;
@@ -64,9 +64,9 @@ public class restart : MonoBehaviour
 				}
 			} else
 			if (Input.GetMouseButtonDown (0)) {
-				Vector2 c = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
-				RaycastHit2D m = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (c), Vector2.zero);
-				if (m.collider == col) {
+				Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+				RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (mouse), Vector2.zero);
+				if (hit.collider == col) {
 					play (pup);
 					OkAnim.Play ("litt_ok");
 				}
