@@ -57,7 +57,7 @@ public class LevelMake1 : MonoBehaviour
 		//Collider fo arrow
 		col = IdleArrow.GetComponent<Collider2D> ();
 		//Disable arrow
-		SetArrow (0);
+		SetArrow (disable);
 
 		EnableCardsAndText (false);
 
@@ -131,7 +131,7 @@ public class LevelMake1 : MonoBehaviour
 				}
 				writeAllText ();
 				SetOk (true);
-				SetArrow (1);
+				SetArrow (no_active);
 				State = 5;
 				break;
 			case 5://arrow pressing
@@ -141,7 +141,7 @@ public class LevelMake1 : MonoBehaviour
 				Check_Arrow ();
 				break;
 			case 6://enable car again
-				SetArrow (0);
+				SetArrow (disable);
 				EnableCardSprite (0);
 				GameManager.SubLevel++;
 				if (GameManager.SubLevel <= 10) 
@@ -255,7 +255,7 @@ public class LevelMake1 : MonoBehaviour
 
 			if (hit.collider == col) 
 			{
-				SetArrow (2);
+				SetArrow (active);
 				play (PressSound);
 				delayAndStart = GameManager.ButtonLightDelay;
 			}
@@ -277,7 +277,7 @@ public class LevelMake1 : MonoBehaviour
 		int a1 = 0;
 		int a2 = 0;
 
-		if (state == 0) 
+		if (state == disable) 
 		{
 			a1 = 0;
 			a2 = 0;
@@ -286,12 +286,12 @@ public class LevelMake1 : MonoBehaviour
 		if (state > 0) 
 		{
 			col.enabled = true;
-			if (state == 1) 
+			if (state == no_active) 
 			{
 				a1 = 1;
 				a2 = 0;
 			}
-			else if (state == 2) 
+			else if (state == active) 
 			{
 				a1 = 0;
 				a2 = 1;

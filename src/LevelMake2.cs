@@ -58,7 +58,7 @@ public class LevelMake2 : MonoBehaviour
 		//Collider fo arrow
 		col = IdleArrow.GetComponent<Collider2D> ();
 		//Disable arrow
-		SetArrow (0);
+		SetArrow (disable);
 
 		EnableCardsAndText (false);
 
@@ -151,7 +151,7 @@ public class LevelMake2 : MonoBehaviour
 
 			writeAllText ();
 			SetOk (true);
-			SetArrow (1);
+			SetArrow (no_active);
 			State = 5;
 			break;
 
@@ -163,7 +163,7 @@ public class LevelMake2 : MonoBehaviour
 			break;
 
 		case 6://enable ship again
-			SetArrow (0);
+			SetArrow (disable);
 			EnableCardSprite (0);
 			GameManager.IterationNum++;
 			GameManager.Progress2 = GameManager.IterationNum;
@@ -302,7 +302,7 @@ public class LevelMake2 : MonoBehaviour
 
 			if (hit.collider == col) 
 			{
-				SetArrow (2);
+				SetArrow (active);
 				delayAndStart = GameManager.ButtonLightDelay;
 				play (PressSound);
 			}
@@ -324,7 +324,7 @@ public class LevelMake2 : MonoBehaviour
 		int a1 = 0;
 		int a2 = 0;
 
-		if (state == 0) 
+		if (state == disable) 
 		{
 			a1 = 0;
 			a2 = 0;
@@ -333,12 +333,12 @@ public class LevelMake2 : MonoBehaviour
 		if (state > 0) 
 		{
 			col.enabled = true;
-			if (state == 1) 
+			if (state == no_active) 
 			{
 				a1 = 1;
 				a2 = 0;
 			}
-			else if (state == 2) 
+			else if (state == active) 
 			{
 				a1 = 0;
 				a2 = 1;

@@ -210,11 +210,11 @@ public class NumMenuScript : MonoBehaviour
         else if (state > 0)
         {
             mcol.enabled = true;
-            if (state == 1)
+            if (state == no_active)
             {
                 a = 1; b = 0;
             }
-            else if (state == 2)
+            else if (state == active)
             {
                 a = 0; b = 1;
             }
@@ -236,11 +236,11 @@ public class NumMenuScript : MonoBehaviour
         else if (state > 0)
         {
             fcol.enabled = true;
-            if (state == 1)
+            if (state == no_active)
             {
                 a = 1; b = 0;
             }
-            else if (state == 2)
+            else if (state == active)
             {
                 a = 0; b = 1;
             }
