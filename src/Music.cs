@@ -106,8 +106,6 @@ public class Music : MonoBehaviour
         }
 
 
-        tmp = GameManager.volume;
-
         return changed;
     }
 

@@ -7,7 +7,7 @@ public class Progress : MonoBehaviour
 	//Current progress
 	public GameObject[] element = new GameObject[14];
 	private static int saved_tmp = 0;
-	private UnityEngine.SceneManagement.Scene scene;
+	private Scene scene;
 
 	// Use this for initialization
 	void Awake () 

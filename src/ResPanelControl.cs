@@ -10,7 +10,7 @@ public class ResPanelControl : MonoBehaviour
 	public GameObject text2;
 
 	//Used to set correct results for levels
-	private UnityEngine.SceneManagement.Scene scene; 
+	private Scene scene; 
 
 	//Error and Right numbers
 	private int[] nums = new int[2];
@@ -41,8 +41,8 @@ public class ResPanelControl : MonoBehaviour
 	//writing numbers on screen
 	private void writeText(int txt1, int txt2)
 	{
-		text1.GetComponent<UnityEngine.UI.Text> ().text = txt1.ToString ();
-		text2.GetComponent<UnityEngine.UI.Text> ().text = txt2.ToString ();
+		text1.GetComponent<Text> ().text = txt1.ToString ();
+		text2.GetComponent<Text> ().text = txt2.ToString ();
 	}
 
 	//my setalpha

@@ -115,8 +115,7 @@ public class SaveLoadRestart : MonoBehaviour
             GameManager.SubLevel = 1;
         }
 
-        int eng = 0;
-        eng = PlayerPrefs.GetInt("English");
+        int eng = PlayerPrefs.GetInt("English");
 
         if (eng <= 0)
         {
